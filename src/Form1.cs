@@ -2189,7 +2189,6 @@ namespace AnemometerApp
             dataGridView.Columns.Clear();
             dataGridView.RowHeadersWidth = 80;
 
-            dataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             dataGridView.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
             dataGridView.ColumnHeadersDefaultCellStyle.Alignment=System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridView.RowHeadersDefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
@@ -2223,6 +2222,9 @@ namespace AnemometerApp
             dataGridView.Columns[5].DataPropertyName = "Date";
             dataGridView.Columns[5].Name = "Date";
             dataGridView.Columns[5].Selected = false;
+            // Set once the columns are in: Mono's grid throws when a column is inserted while it
+            // auto-sizes the new-row line.
+            dataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
 
 
 
