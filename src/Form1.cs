@@ -150,6 +150,7 @@ namespace AnemometerApp
             panelStart.Size = new Size(this.Width, this.Height - panel4.Height - panel3.Height-x);
             panelStart.Location = new Point(0, panel4.Height);
         }
+        private System.Drawing.Text.PrivateFontCollection pfc;
         private void InitialFunction()
         {
             ChartInit();
@@ -164,9 +165,10 @@ namespace AnemometerApp
             OpenEn = false;
 
 
-            System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();  
+            pfc = new System.Drawing.Text.PrivateFontCollection();  
             // The font file must sit beside the executable. AddFontFile throws if it is missing,
-            // and the form then fails to build.
+            // and the form then fails to build. The collection is a field: labelWing's font
+            // needs it for as long as the form lives.
             pfc.AddFontFile(System.Windows.Forms.Application.StartupPath +"/digifaw.ttf");  
             Font ff = new Font(pfc.Families[0],75);  
             labelWing.Font = ff; 
@@ -384,10 +386,9 @@ namespace AnemometerApp
 
 
         /// <summary>
-        /// Starts at 0, so the first time the dialog opens it shows 0 while the timer runs at 1000
-        /// ms.
+        /// Starts at 1, matching the timer's 1000 ms, so the dialog shows the interval in use.
         /// </summary>
-        int interval;//Get Interval Seconds
+        int interval = 1;//Get Interval Seconds
         fmInterval fIn;
         private void toolStripMenuItem2_Click(object sender, EventArgs e)
         {
@@ -1974,7 +1975,7 @@ namespace AnemometerApp
                 int index = (int)chart3.ChartAreas[0].CursorX.Position ;
                 toolTip2.Hide(chart3);
                 toolTip2.ToolTipIcon = ToolTipIcon.Info;
-                if (index < this.chart3.Series[0].Points.Count)
+                if (index <= this.chart3.Series[0].Points.Count)
                 {
                     
                     string IndexStr = index.ToString();
@@ -2008,7 +2009,7 @@ namespace AnemometerApp
                 int index = (int)chart1.ChartAreas[0].CursorX.Position;
                 toolTip1.Hide(chart1);
                 toolTip1.ToolTipIcon = ToolTipIcon.Info;
-                if (index < this.chart1.Series[0].Points.Count)
+                if (index <= this.chart1.Series[0].Points.Count)
                 {
                     string IndexStr = index.ToString();
                     string ValueStr = string.Format("{0:F2}", chart1.Series[0].Points[index - 1].YValues[0]);
@@ -2281,11 +2282,11 @@ namespace AnemometerApp
         }
         /// <summary>
         /// Keeps the charts in step when a row is deleted, since row i and point i were added
-        /// together. Row 0 and indexes past the end of the series leave the charts unchanged.
+        /// together. Indexes past the end of the series leave the charts unchanged.
         /// </summary>
         private void dataGridView_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
-            if (e.RowIndex > 0 && e.RowIndex < chart1.Series[0].Points.Count)
+            if (e.RowIndex >= 0 && e.RowIndex < chart1.Series[0].Points.Count)
             {
                 chart1.Series[0].Points.RemoveAt(e.RowIndex);
                 chart3.Series[0].Points.RemoveAt(e.RowIndex);
@@ -3264,6 +3265,7 @@ namespace AnemometerApp
             if (Formabout == null || Formabout.IsDisposed)
             {
                 Formabout = new FormAbout();
+                Formabout.linkLabel1.Click += new EventHandler(linkLabel1_Click);
                 if (Properties.Settings.Default.DefaultLanguage == "en-US")
                 {
                     Formabout.Text = "About";
