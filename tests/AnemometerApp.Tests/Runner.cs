@@ -134,6 +134,12 @@ namespace AnemometerApp.Tests
             set { Settings["DefaultLanguage"] = value; Settings.Save(); }
         }
 
+        /// <summary>Reads the saved settings again, as a new start of the program does.</summary>
+        public static void ReloadSettings()
+        {
+            Settings.Reload();
+        }
+
         static System.Configuration.ApplicationSettingsBase Settings
         {
             get
