@@ -29,6 +29,8 @@ namespace AnemometerApp.Tests
             foreach (MethodInfo test in tests)
             {
                 Ui.Reset();
+                // Each test gets NUnit's assertion results of its own.
+                using (new NUnit.Framework.Internal.TestExecutionContext.IsolatedContext())
                 try
                 {
                     test.Invoke(Activator.CreateInstance(test.DeclaringType), null);
@@ -225,8 +227,7 @@ namespace AnemometerApp.Tests
         /// <summary>The text of the tooltip that a ToolTip last showed.</summary>
         public static string TipText(ToolTip tip)
         {
-            Control window = (Control)Field(tip, "tooltip_window");
-            return window.Visible ? window.Text : null;
+            return ((Control)Field(tip, "tooltip_window")).Text;
         }
     }
 }
