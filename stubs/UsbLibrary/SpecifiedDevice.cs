@@ -101,7 +101,7 @@ namespace UsbLibrary
             else if (command == "C0")
             {
                 File.WriteAllLines(path, File.ReadAllLines(path)
-                    .Where(l => !l.Split('#')[0].TrimStart().StartsWith("record")).ToArray());
+                    .Where(l => Words(l).FirstOrDefault() != "record").ToArray());
                 byte[] report = Report('0');
                 report[1] = (byte)'C';
                 replies.Add(report);
@@ -141,12 +141,16 @@ namespace UsbLibrary
                 report[offset + i] = (byte)(value >> (8 * i));
         }
 
+        /// <summary>The words of the device file's non-empty lines.</summary>
         private static List<string[]> Lines(string path)
         {
-            return File.ReadAllLines(path)
-                .Select(l => l.Split('#')[0].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
-                .Where(w => w.Length > 0)
-                .ToList();
+            return File.ReadAllLines(path).Select(Words).Where(w => w.Length > 0).ToList();
+        }
+
+        /// <summary>A line's words, its comment left out.</summary>
+        private static string[] Words(string line)
+        {
+            return line.Split('#')[0].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
         }
     }
 }

@@ -67,18 +67,8 @@ namespace AnemometerApp.Tests
         [Test]
         public void GridRowClickMovesTheCursorsAndTakesTheRowsUnit()
         {
-            Ui.PlugIn("live vel=325 veldec=2 temp=234", "live vel=1250 velunit=1 veldec=2 temp=240");
-            form = Ui.Start();
-            Ui.Click(form, "btMeasure_Click");
-            Ui.Click(form, "toolStripButtonRT_Click");
-            grid = Ui.Get<DataGridView>(form, "dataGridView");
+            form = DeviceTests.MeasureLive("live vel=325 veldec=2 temp=234", "live vel=1250 velunit=1 veldec=2 temp=240");
             chart1 = Ui.Get<Chart>(form, "chart1");
-            Ui.Get<Timer>(form, "timerSend").Interval = 600000;
-            Ui.Click(form, "timerSend_Tick");
-            Ui.WaitFor(() => grid.RowCount == 2);
-            Ui.Click(form, "timerSend_Tick");
-            Ui.WaitFor(() => grid.RowCount == 3);
-            Ui.Click(form, "pictureBoxStop_Click");
             Assert.AreEqual(11.7, chart1.Series[0].Points[0].YValues[0], 1e-9);
 
             Ui.Click(form, "dataGridView_CellMouseClick", new DataGridViewCellMouseEventArgs(0, 0, 5, 5, Mouse(MouseButtons.Left)));

@@ -110,6 +110,27 @@ namespace AnemometerApp.Tests
             Assert.IsTrue(timer.Enabled);
         }
 
+        /// <summary>
+        /// Measures the device's live lines, one reading each, as the timer asks for them, then
+        /// stops capture.
+        /// </summary>
+        public static Form1 MeasureLive(params string[] lines)
+        {
+            Ui.PlugIn(lines);
+            Form1 form = Ui.Start();
+            Ui.Click(form, "btMeasure_Click");
+            Ui.Click(form, "toolStripButtonRT_Click");
+            DataGridView grid = Ui.Get<DataGridView>(form, "dataGridView");
+            Ui.Get<Timer>(form, "timerSend").Interval = 600000;
+            for (int rows = 2; rows <= lines.Length + 1; rows++)
+            {
+                Ui.Click(form, "timerSend_Tick");
+                Ui.WaitFor(() => grid.RowCount == rows);
+            }
+            Ui.Click(form, "pictureBoxStop_Click");
+            return form;
+        }
+
         public static readonly string[] Records =
         {
             "record vel=120 area=50 areadec=2 temp=215 rh=400",

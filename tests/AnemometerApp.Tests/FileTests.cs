@@ -24,17 +24,8 @@ namespace AnemometerApp.Tests
         [Test]
         public void SaveLiveRowsThenOpenThem()
         {
-            Ui.PlugIn("live vel=325 veldec=2 temp=234", "live vel=1250 velunit=1 veldec=2 temp=-15 tempunit=1");
-            Form1 form = Ui.Start();
-            Ui.Click(form, "btMeasure_Click");
-            Ui.Click(form, "toolStripButtonRT_Click");
+            Form1 form = DeviceTests.MeasureLive("live vel=325 veldec=2 temp=234", "live vel=1250 velunit=1 veldec=2 temp=-15 tempunit=1");
             DataGridView grid = Ui.Get<DataGridView>(form, "dataGridView");
-            Ui.Get<Timer>(form, "timerSend").Interval = 600000;
-            Ui.Click(form, "timerSend_Tick");
-            Ui.WaitFor(() => grid.RowCount == 2);
-            Ui.Click(form, "timerSend_Tick");
-            Ui.WaitFor(() => grid.RowCount == 3);
-            Ui.Click(form, "pictureBoxStop_Click");
             string[][] saved = Cells(grid);
 
             string path = Path.GetFullPath("live.ane");
