@@ -1331,7 +1331,10 @@ namespace AnemometerApp
             // btMeasure_Click asks before clearing these rows.
             RecodeFlag = false;
             // Unitv6 = 0 makes UpdateChart plot velocity, never flow, for stored records.
+            // Unitv4 and Unitv52 = 0 label the records' cells in m/s and ℃, the units they come in.
             Unitv6 = 0;
+            Unitv4 = 0;
+            Unitv52 = 0;
             string buf;
             int swing;
             double vel, vol, temp, rh, area;

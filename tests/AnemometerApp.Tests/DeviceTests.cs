@@ -156,8 +156,12 @@ namespace AnemometerApp.Tests
         [Test]
         public void DeviceStorage()
         {
+            // A live reading in km/h and ℉ first: the records keep their own m/s and ℃.
+            Form1 form = MeasureLive("live vel=1250 velunit=1 veldec=2 temp=-15 tempunit=1");
             Ui.PlugIn(Records);
-            Form1 form = ReadRecords();
+            Ui.AnswerButton("Continue");
+            Ui.Click(form, "btRecode_Click");
+            Ui.WaitFor(() => Text(form, "labelMark") == "Receive Successfully");
             DataGridView grid = Ui.Get<DataGridView>(form, "dataGridView");
             Chart chart1 = Ui.Get<Chart>(form, "chart1");
             Assert.AreEqual(Records.Length + 1, grid.RowCount);
