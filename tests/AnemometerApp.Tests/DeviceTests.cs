@@ -147,7 +147,12 @@ namespace AnemometerApp.Tests
         /// <summary>Reads the device's records into a new Form1.</summary>
         public static Form1 ReadRecords()
         {
-            Form1 form = Ui.Start();
+            return ReadRecords(Ui.Start());
+        }
+
+        /// <summary>Reads the device's records into the form, as Device Storage does.</summary>
+        public static Form1 ReadRecords(Form1 form)
+        {
             Ui.Click(form, "btRecode_Click");
             Ui.WaitFor(() => Text(form, "labelMark") == "Receive Successfully");
             return form;
@@ -160,8 +165,7 @@ namespace AnemometerApp.Tests
             Form1 form = MeasureLive("live vel=1250 velunit=1 veldec=2 temp=-15 tempunit=1");
             Ui.PlugIn(Records);
             Ui.AnswerButton("Continue");
-            Ui.Click(form, "btRecode_Click");
-            Ui.WaitFor(() => Text(form, "labelMark") == "Receive Successfully");
+            ReadRecords(form);
             DataGridView grid = Ui.Get<DataGridView>(form, "dataGridView");
             Chart chart1 = Ui.Get<Chart>(form, "chart1");
             Assert.AreEqual(Records.Length + 1, grid.RowCount);
@@ -188,8 +192,7 @@ namespace AnemometerApp.Tests
             Ui.WaitFor(() => Text(form, "labelMark") == "Erase Successfully");
             Assert.IsFalse(File.ReadAllLines(Ui.DevicePath).Any(l => l.StartsWith("record")));
 
-            Ui.Click(form, "btRecode_Click");
-            Ui.WaitFor(() => Text(form, "labelMark") == "Receive Successfully");
+            ReadRecords(form);
             Assert.AreEqual(1, Ui.Get<DataGridView>(form, "dataGridView").RowCount);
         }
 
