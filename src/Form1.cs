@@ -1372,8 +1372,9 @@ namespace AnemometerApp
 
 
                 // In this layout the area unit sits at record offset +6 and its decimal count at
-                // +7.
+                // +7. The flow comes out in the unit that goes with the area's: CMM or CFM.
                 Unitv22 = val[8];
+                Unitv38 = Unitv22;
                 buf = BytetostringU(val[7], val[6], val[5], val[4]);
                 swing = int.Parse(val[9].ToString());
                 double v4alveBuf = double.Parse(buf) / Math.Pow(10, swing);
@@ -1392,10 +1393,10 @@ namespace AnemometerApp
                         break;
                 }
 
-                // Flow is velocity × area × 60: 2.00 m/s over an area of 0.50 gives 60.0. With
-                // area unit 1, the area is first scaled by 10.7639 and the flow afterwards by
-                // 35.3147.
-                vol = vel * area * 60;
+                // Flow is velocity × area × 60 in CMM: 2.00 m/s over an area of 0.50 gives 60.0.
+                // It is taken from the area before its scaling by 10.7639; with area unit 1 the
+                // flow is then scaled by 35.3147 to CFM.
+                vol = vel * v4alveBuf * 60;
 
                 switch (Unitv22)
                 {
@@ -1446,6 +1447,7 @@ namespace AnemometerApp
 
 
             Unitv22 = val[24];
+            Unitv38 = Unitv22;
             buf = BytetostringU(val[23], val[22], val[21], val[20]);
             swing = int.Parse(val[25].ToString());
             var v4alveBuf2 = double.Parse(buf) / Math.Pow(10, swing);
@@ -1463,7 +1465,7 @@ namespace AnemometerApp
                     break;
             }
 
-            vol = vel * area * 60;
+            vol = vel * v4alveBuf2 * 60;
 
             switch (Unitv22)
             {
@@ -1507,6 +1509,7 @@ namespace AnemometerApp
 
 
             Unitv22 = val[40];
+            Unitv38 = Unitv22;
             buf = BytetostringU(val[39], val[38], val[37], val[36]);
             swing = int.Parse(val[41].ToString());
             var v4alveBuf3 = double.Parse(buf) / Math.Pow(10, swing);
@@ -1525,7 +1528,7 @@ namespace AnemometerApp
                     break;
             }
 
-            vol = vel * area * 60;
+            vol = vel * v4alveBuf3 * 60;
 
             switch (Unitv22)
             {
@@ -1564,6 +1567,7 @@ namespace AnemometerApp
 
 
             Unitv22 = val[56];
+            Unitv38 = Unitv22;
             buf = BytetostringU(val[55], val[54], val[53], val[52]);
             swing = int.Parse(val[57].ToString());
             var v4alveBuf4 = double.Parse(buf) / Math.Pow(10, swing);
@@ -1583,7 +1587,7 @@ namespace AnemometerApp
                     break;
             }
 
-            vol = vel * area * 60;
+            vol = vel * v4alveBuf4 * 60;
 
             switch (Unitv22)
             {

@@ -179,6 +179,9 @@ namespace AnemometerApp.Tests
             Assert.IsNull(grid.Rows[0].Cells[5].Value);
             Assert.AreEqual("-2.5℃", grid.Rows[4].Cells[2].Value);
             Assert.AreEqual("12.91668FT²", grid.Rows[4].Cells[3].Value);
+            // Area unit 1 gives the flow in CFM: 2.1 m/s × 1.2 m² × 60 = 151.2 CMM.
+            Assert.AreEqual("5339.58CFM", grid.Rows[4].Cells[1].Value);
+            Assert.AreEqual("72.00CMM", grid.Rows[5].Cells[1].Value);
             Assert.AreEqual("9", grid.Rows[8].HeaderCell.Value);
             Assert.AreEqual(1.6, chart1.Series[0].Points[8].YValues[0], 1e-6);
         }
