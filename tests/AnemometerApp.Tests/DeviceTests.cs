@@ -161,8 +161,8 @@ namespace AnemometerApp.Tests
         [Test]
         public void DeviceStorage()
         {
-            // A live reading in km/h and ℉ first: the records keep their own m/s and ℃.
-            Form1 form = MeasureLive("live vel=1250 velunit=1 veldec=2 temp=-15 tempunit=1");
+            // A live reading in km/h, CFM and ℉ first: the records keep their own m/s, CMM and ℃.
+            Form1 form = MeasureLive("live vel=1250 velunit=1 veldec=2 flowunit=1 temp=-15 tempunit=1");
             Ui.PlugIn(Records);
             Ui.AnswerButton("Continue");
             ReadRecords(form);
