@@ -3698,6 +3698,8 @@ namespace AnemometerApp
 
             ppvDialog.Document = document;
             ppvDialog.ShowDialog();
+            ppvDialog.Dispose();
+            document.Dispose();
         }
         private void btprint_Click(object sender, EventArgs e)
         {
@@ -3743,6 +3745,7 @@ namespace AnemometerApp
                 bitmap = ZoomImage(bitmap, (int)(2.283 * height), (int)(0.892 * width));
 
                 graphic.DrawImage(bitmap, new Rectangle(0, 0, (int)(0.851 * width), (int)(2 * height)));
+                bitmap.Dispose();
                 // This handler prints a single page, so the message appears once per print.
                 System.Windows.Forms.MessageBox.Show("Print Successfully.");
             }
@@ -3772,6 +3775,7 @@ namespace AnemometerApp
                 // and print differ in size.
                 bitmap = ZoomImage(bitmap, (int)(2.583 * height), width);
                 graphic.DrawImage(bitmap, new Rectangle(0, 0, (int)(0.851 * width), 2 * height));
+                bitmap.Dispose();
 
             }
             catch (Exception e1)
