@@ -705,12 +705,16 @@ namespace AnemometerApp
         /// </summary>
         public void ReadRecode()
         {
-            First = true;
-            CountNumber=0;
-            CountNum = 0;
-            TotalNumber = 0;
-            Firsttemp = true;
-            AllList.Clear();
+            // AllList guards the read's buffer and counters, which the receive thread also changes.
+            lock (AllList)
+            {
+                First = true;
+                CountNumber=0;
+                CountNum = 0;
+                TotalNumber = 0;
+                Firsttemp = true;
+                AllList.Clear();
+            }
 
             // Stored records are converted with unit 0, so both axis titles are fixed to m/s and
             // ℃.
@@ -833,37 +837,40 @@ namespace AnemometerApp
             // to ValueUpdate, which also recognises the erase reply by the 'C' at [0]. These
             // values match the second character of the "R1", "R0" and "C0" commands this form
             // sends.
-            if (listtemp[1] == '1')
+            lock (AllList)
             {
-                // The record count is read only from the first '1' packet of a read, and
-                // ReadRecode sets Firsttemp back to true before each read. The count is low byte
-                // first: [2]=0x2C and [3]=0x01 give 300.
-                if (Firsttemp)
+                if (listtemp[1] == '1')
                 {
-                    Firsttemp = false;
-                    TotalNumber = int.Parse(BytetostringS(listtemp[3], listtemp[2]));
-                }
-                // CountNum counts packets, not records.
-                CountNum++;
-                AddList(listtemp);
+                    // The record count is read only from the first '1' packet of a read, and
+                    // ReadRecode sets Firsttemp back to true before each read. The count is low byte
+                    // first: [2]=0x2C and [3]=0x01 give 300.
+                    if (Firsttemp)
+                    {
+                        Firsttemp = false;
+                        TotalNumber = int.Parse(BytetostringS(listtemp[3], listtemp[2]));
+                    }
+                    // CountNum counts packets, not records.
+                    CountNum++;
+                    AddList(listtemp);
 
-            }
-            else
-            if (listtemp[1] == '0')
-            {
-               // Each event builds its own listtemp, so the posted delegate sees this packet's
-               // bytes even if more packets arrive first. BeginInvoke queues the work on the
-               // form's thread and does not block the receive callback.
-               this.BeginInvoke(new EventHandler(delegate (object dd, EventArgs ee) { ValueUpdate(listtemp.ToArray()); }));
-            }
-            // A record packet carries up to four records. Once packets × 4 exceeds the total, the
-            // read is treated as complete and decoded in one pass. With TotalNumber 10 that
-            // happens on the third packet (12 > 10). CountNum stays 0 between reads, so live
-            // packets never pass this test.
-            if (CountNum * 4 > TotalNumber)
-            {
-                CountNum = 0;
-                this.BeginInvoke(new EventHandler(delegate (object dd, EventArgs ee) { UpdateInvokeFunc(); }));
+                }
+                else
+                if (listtemp[1] == '0')
+                {
+                   // Each event builds its own listtemp, so the posted delegate sees this packet's
+                   // bytes even if more packets arrive first. BeginInvoke queues the work on the
+                   // form's thread and does not block the receive callback.
+                   this.BeginInvoke(new EventHandler(delegate (object dd, EventArgs ee) { ValueUpdate(listtemp.ToArray()); }));
+                }
+                // A record packet carries up to four records. Once packets × 4 exceeds the total, the
+                // read is treated as complete and decoded in one pass. With TotalNumber 10 that
+                // happens on the third packet (12 > 10). CountNum stays 0 between reads, so live
+                // packets never pass this test.
+                if (CountNum * 4 > TotalNumber)
+                {
+                    CountNum = 0;
+                    this.BeginInvoke(new EventHandler(delegate (object dd, EventArgs ee) { UpdateInvokeFunc(); }));
+                }
             }
         }
 
@@ -930,27 +937,30 @@ namespace AnemometerApp
             // DoEvents lets "Receiving" and the wait cursor paint before the loop holds the UI
             // thread.
             System.Windows.Forms.Application.DoEvents();
-            while (true)
+            lock (AllList)
             {
-                if (AllList.Count >0)
+                while (true)
                 {
-                    // Each pass copies exactly 64 bytes. AllList must therefore hold whole 64-byte
-                    // packets; a shorter tail would make AllList[i] throw near the end.
-                    for (int i = 0; i < 64; i++)
+                    if (AllList.Count >0)
                     {
-                        val[i] = AllList[i];
-                    }
-                    ValueUpdateRecode(val);
-                    AllList.RemoveRange(0,64);
-                    progressBar1.Value++;
+                        // Each pass copies exactly 64 bytes. AllList must therefore hold whole 64-byte
+                        // packets; a shorter tail would make AllList[i] throw near the end.
+                        for (int i = 0; i < 64; i++)
+                        {
+                            val[i] = AllList[i];
+                        }
+                        ValueUpdateRecode(val);
+                        AllList.RemoveRange(0,64);
+                        progressBar1.Value++;
 
-                }
-                else
-                {
-                    AllList.Clear();
-                    break;
-                }
+                    }
+                    else
+                    {
+                        AllList.Clear();
+                        break;
+                    }
                 
+                }
             }
             if (Properties.Settings.Default.DefaultLanguage == "en-US")
                 labelMark.Text = "Receive Successfully";
