@@ -1175,16 +1175,16 @@ namespace AnemometerApp
                     double vel, vol, temp,rh,area;
                     // The decimal count scales the raw value: raw 1250 with 2 decimals is 12.50,
                     // and unit 1 then multiplies it by 3.6 to 45.00.
-                    double valveBuf = float.Parse(buf) / (float)Math.Pow(10, swing);
-                    vel = fanUnitsConver(valveBuf, Unitv4);
+                    double decodedVel = float.Parse(buf) / (float)Math.Pow(10, swing);
+                    vel = fanUnitsConver(decodedVel, Unitv4);
 
                     Unitv38 = val[38];//0-cmm 1-cmf
                     buf = BytetostringU(val[37], val[36], val[35], val[34]);
                     swing = int.Parse(val[39].ToString());
-                    double v2alveBuf = double.Parse(buf) / Math.Pow(10, swing);
+                    double decodedFlow = double.Parse(buf) / Math.Pow(10, swing);
                     // The multiplier byte is not applied here (0 is passed), so the chart and grid
                     // get the unscaled flow. Only the readout below divides by it.
-                    vol = liangUnitsConver(v2alveBuf, Unitv38,0);
+                    vol = liangUnitsConver(decodedFlow, Unitv38,0);
 
                     Unitv52 = val[52];
                     // Signed 16-bit value with one fixed decimal: [51]=0xFF and [50]=0x9C give
@@ -1192,8 +1192,8 @@ namespace AnemometerApp
                     buf = BytetoSignedstring(val[51], val[50]);
                     swing = 1;
 
-                    double v3alveBuf = double.Parse(buf) / Math.Pow(10, swing);
-                    temp = wenUnitsConver(v3alveBuf, Unitv52);
+                    double decodedTemp = double.Parse(buf) / Math.Pow(10, swing);
+                    temp = wenUnitsConver(decodedTemp, Unitv52);
 
                     buf = BytetostringS(val[54], val[53]);
                     swing = 1;
@@ -1204,9 +1204,9 @@ namespace AnemometerApp
                     Unitv22 = val[22];
                     buf = BytetostringU(val[21], val[20], val[19], val[18]);
                     swing = int.Parse(val[23].ToString());
-                    double v4alveBuf = double.Parse(buf) / Math.Pow(10, swing);
+                    double decodedArea = double.Parse(buf) / Math.Pow(10, swing);
                     // Area is shown as decoded, with no unit conversion.
-                    area = v4alveBuf;
+                    area = decodedArea;
 
                     buf = BytetostringS(val[56], val[55]);
                     int Angle = int.Parse(buf);
@@ -1291,7 +1291,7 @@ namespace AnemometerApp
                         }
                         // The readout divides by the multiplier: 12345 with one decimal is 1234.5,
                         // and with multiplier 2 it shows 12.3 next to "X100".
-                        labelWing.Text = liangUnitsConver(v2alveBuf, Unitv38, val[25]).ToString("F1");
+                        labelWing.Text = liangUnitsConver(decodedFlow, Unitv38, val[25]).ToString("F1");
                         labelUnit.Text = UnitFlow[Unitv38];
                         labelArea.Text = area.ToString() + UnitArea[Unitv22];
                         labelAreaUnit.Text = "";
@@ -1367,17 +1367,17 @@ namespace AnemometerApp
                 // packet, where bytes 2–3 hold the count instead.
                 buf = BytetostringS(val[3], val[2]);
                 // Velocity has two fixed decimals: raw 1250 gives 12.50 m/s.
-                double valveBuf = float.Parse(buf) / (float)Math.Pow(10, 2);
-                vel = fanUnitsConver(valveBuf, 0);
+                double decodedVel = float.Parse(buf) / (float)Math.Pow(10, 2);
+                vel = fanUnitsConver(decodedVel, 0);
 
                 buf = BytetoSignedstring(val[11], val[10]);
                 // Temperature has one fixed decimal: raw -100 gives -10.0 ℃.
-                double v3alveBuf = double.Parse(buf) / Math.Pow(10, 1);
-                temp = wenUnitsConver(v3alveBuf, 0);
+                double decodedTemp = double.Parse(buf) / Math.Pow(10, 1);
+                temp = wenUnitsConver(decodedTemp, 0);
 
                 buf = BytetostringS(val[13], val[12]);
-                double v5alveBuf = double.Parse(buf) / Math.Pow(10, 1);
-                rh = v5alveBuf;
+                double decodedRh = double.Parse(buf) / Math.Pow(10, 1);
+                rh = decodedRh;
 
 
 
@@ -1387,8 +1387,8 @@ namespace AnemometerApp
                 Unitv38 = Unitv22;
                 buf = BytetostringU(val[7], val[6], val[5], val[4]);
                 swing = int.Parse(val[9].ToString());
-                double v4alveBuf = double.Parse(buf) / Math.Pow(10, swing);
-                area = v4alveBuf;
+                double decodedArea = double.Parse(buf) / Math.Pow(10, swing);
+                area = decodedArea;
                 buf = BytetostringS(val[15], val[14]);
                 Angle = int.Parse(buf);
 
@@ -1406,7 +1406,7 @@ namespace AnemometerApp
                 // Flow is velocity × area × 60 in CMM: 2.00 m/s over an area of 0.50 gives 60.0.
                 // It is taken from the area before its scaling by 10.7639; with area unit 1 the
                 // flow is then scaled by 35.3147 to CFM.
-                vol = vel * v4alveBuf * 60;
+                vol = vel * decodedArea * 60;
 
                 switch (Unitv22)
                 {
@@ -1443,16 +1443,16 @@ namespace AnemometerApp
 
             // Second record slot, bytes 18–31.
             buf = BytetostringS(val[19], val[18]);
-            var valveBuf2 = float.Parse(buf) / (float)Math.Pow(10, 2);
-            vel = fanUnitsConver(valveBuf2, 0);
+            var decodedVel2 = float.Parse(buf) / (float)Math.Pow(10, 2);
+            vel = fanUnitsConver(decodedVel2, 0);
 
             buf = BytetoSignedstring(val[27], val[26]);
-            var v3alveBuf2 = double.Parse(buf) / Math.Pow(10, 1);
-            temp = wenUnitsConver(v3alveBuf2, 0);
+            var decodedTemp2 = double.Parse(buf) / Math.Pow(10, 1);
+            temp = wenUnitsConver(decodedTemp2, 0);
 
             buf = BytetostringS(val[29], val[28]);
-            var v5alveBuf2 = double.Parse(buf) / Math.Pow(10, 1);
-            rh = v5alveBuf2;
+            var decodedRh2 = double.Parse(buf) / Math.Pow(10, 1);
+            rh = decodedRh2;
 
 
 
@@ -1460,8 +1460,8 @@ namespace AnemometerApp
             Unitv38 = Unitv22;
             buf = BytetostringU(val[23], val[22], val[21], val[20]);
             swing = int.Parse(val[25].ToString());
-            var v4alveBuf2 = double.Parse(buf) / Math.Pow(10, swing);
-            area = v4alveBuf2;
+            var decodedArea2 = double.Parse(buf) / Math.Pow(10, swing);
+            area = decodedArea2;
             buf = BytetostringS(val[31], val[30]);
             Angle = int.Parse(buf);
             switch (Unitv22)
@@ -1475,7 +1475,7 @@ namespace AnemometerApp
                     break;
             }
 
-            vol = vel * v4alveBuf2 * 60;
+            vol = vel * decodedArea2 * 60;
 
             switch (Unitv22)
             {
@@ -1505,16 +1505,16 @@ namespace AnemometerApp
 
             // Third record slot, bytes 34–47.
             buf = BytetostringS(val[35], val[34]);
-            var valveBuf3 = float.Parse(buf) / (float)Math.Pow(10, 2);
-            vel = fanUnitsConver(valveBuf3, 0);
+            var decodedVel3 = float.Parse(buf) / (float)Math.Pow(10, 2);
+            vel = fanUnitsConver(decodedVel3, 0);
 
             buf = BytetoSignedstring(val[43], val[42]);
-            var v3alveBuf3 = double.Parse(buf) / Math.Pow(10, 1);
-            temp = wenUnitsConver(v3alveBuf3, 0);
+            var decodedTemp3 = double.Parse(buf) / Math.Pow(10, 1);
+            temp = wenUnitsConver(decodedTemp3, 0);
 
             buf = BytetostringS(val[45], val[44]);
-            var v5alveBuf3 = double.Parse(buf) / Math.Pow(10, 1);
-            rh = v5alveBuf3;
+            var decodedRh3 = double.Parse(buf) / Math.Pow(10, 1);
+            rh = decodedRh3;
 
 
 
@@ -1522,8 +1522,8 @@ namespace AnemometerApp
             Unitv38 = Unitv22;
             buf = BytetostringU(val[39], val[38], val[37], val[36]);
             swing = int.Parse(val[41].ToString());
-            var v4alveBuf3 = double.Parse(buf) / Math.Pow(10, swing);
-            area = v4alveBuf3;
+            var decodedArea3 = double.Parse(buf) / Math.Pow(10, swing);
+            area = decodedArea3;
             buf = BytetostringS(val[47], val[46]);
             Angle = int.Parse(buf);
 
@@ -1538,7 +1538,7 @@ namespace AnemometerApp
                     break;
             }
 
-            vol = vel * v4alveBuf3 * 60;
+            vol = vel * decodedArea3 * 60;
 
             switch (Unitv22)
             {
@@ -1564,15 +1564,15 @@ namespace AnemometerApp
                 System.Windows.Forms.Application.DoEvents();
             // Fourth record slot, bytes 50–63.
             buf = BytetostringS(val[51], val[50]);
-            var valveBuf4 = float.Parse(buf) / (float)Math.Pow(10, 2);
-            vel = fanUnitsConver(valveBuf4, 0);
+            var decodedVel4 = float.Parse(buf) / (float)Math.Pow(10, 2);
+            vel = fanUnitsConver(decodedVel4, 0);
             buf = BytetoSignedstring(val[59], val[58]);
-            var v3alveBuf4 = double.Parse(buf) / Math.Pow(10, 1);
-            temp = wenUnitsConver(v3alveBuf4, 0);
+            var decodedTemp4 = double.Parse(buf) / Math.Pow(10, 1);
+            temp = wenUnitsConver(decodedTemp4, 0);
 
             buf = BytetostringS(val[61], val[60]);
-            var v5alveBuf4 = double.Parse(buf) / Math.Pow(10, 1);
-            rh = v5alveBuf4;
+            var decodedRh4 = double.Parse(buf) / Math.Pow(10, 1);
+            rh = decodedRh4;
 
 
 
@@ -1580,8 +1580,8 @@ namespace AnemometerApp
             Unitv38 = Unitv22;
             buf = BytetostringU(val[55], val[54], val[53], val[52]);
             swing = int.Parse(val[57].ToString());
-            var v4alveBuf4 = double.Parse(buf) / Math.Pow(10, swing);
-            area = v4alveBuf4;
+            var decodedArea4 = double.Parse(buf) / Math.Pow(10, swing);
+            area = decodedArea4;
 
             buf = BytetostringS(val[63], val[62]);
             Angle = int.Parse(buf);
@@ -1597,7 +1597,7 @@ namespace AnemometerApp
                     break;
             }
 
-            vol = vel * v4alveBuf4 * 60;
+            vol = vel * decodedArea4 * 60;
 
             switch (Unitv22)
             {
