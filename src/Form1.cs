@@ -1171,17 +1171,17 @@ namespace AnemometerApp
                     // number. A value above 4 makes UnitVel[Unitv4] throw further down.
                     Unitv4 = val[4];
                     buf = BytetostringS(val[3], val[2]);
-                    int swing = int.Parse(val[5].ToString());
+                    int decimals = int.Parse(val[5].ToString());
                     double vel, vol, temp,rh,area;
                     // The decimal count scales the raw value: raw 1250 with 2 decimals is 12.50,
                     // and unit 1 then multiplies it by 3.6 to 45.00.
-                    double decodedVel = float.Parse(buf) / (float)Math.Pow(10, swing);
+                    double decodedVel = float.Parse(buf) / (float)Math.Pow(10, decimals);
                     vel = fanUnitsConver(decodedVel, Unitv4);
 
                     Unitv38 = val[38];//0-cmm 1-cmf
                     buf = BytetostringU(val[37], val[36], val[35], val[34]);
-                    swing = int.Parse(val[39].ToString());
-                    double decodedFlow = double.Parse(buf) / Math.Pow(10, swing);
+                    decimals = int.Parse(val[39].ToString());
+                    double decodedFlow = double.Parse(buf) / Math.Pow(10, decimals);
                     // The multiplier byte is not applied here (0 is passed), so the chart and grid
                     // get the unscaled flow. Only the readout below divides by it.
                     vol = liangUnitsConver(decodedFlow, Unitv38,0);
@@ -1190,21 +1190,21 @@ namespace AnemometerApp
                     // Signed 16-bit value with one fixed decimal: [51]=0xFF and [50]=0x9C give
                     // -100, which is -10.0.
                     buf = BytetoSignedstring(val[51], val[50]);
-                    swing = 1;
+                    decimals = 1;
 
-                    double decodedTemp = double.Parse(buf) / Math.Pow(10, swing);
+                    double decodedTemp = double.Parse(buf) / Math.Pow(10, decimals);
                     temp = wenUnitsConver(decodedTemp, Unitv52);
 
                     buf = BytetostringS(val[54], val[53]);
-                    swing = 1;
+                    decimals = 1;
 
-                    rh = double.Parse(buf) / Math.Pow(10, swing);
+                    rh = double.Parse(buf) / Math.Pow(10, decimals);
 
 
                     Unitv22 = val[22];
                     buf = BytetostringU(val[21], val[20], val[19], val[18]);
-                    swing = int.Parse(val[23].ToString());
-                    double decodedArea = double.Parse(buf) / Math.Pow(10, swing);
+                    decimals = int.Parse(val[23].ToString());
+                    double decodedArea = double.Parse(buf) / Math.Pow(10, decimals);
                     // Area is shown as decoded, with no unit conversion.
                     area = decodedArea;
 
@@ -1346,7 +1346,7 @@ namespace AnemometerApp
             Unitv4 = 0;
             Unitv52 = 0;
             string buf;
-            int swing;
+            int decimals;
             double vel, vol, temp, rh, area;
             int Angle;
             string t;
@@ -1386,8 +1386,8 @@ namespace AnemometerApp
                 Unitv22 = val[8];
                 Unitv38 = Unitv22;
                 buf = BytetostringU(val[7], val[6], val[5], val[4]);
-                swing = int.Parse(val[9].ToString());
-                double decodedArea = double.Parse(buf) / Math.Pow(10, swing);
+                decimals = int.Parse(val[9].ToString());
+                double decodedArea = double.Parse(buf) / Math.Pow(10, decimals);
                 area = decodedArea;
                 buf = BytetostringS(val[15], val[14]);
                 Angle = int.Parse(buf);
@@ -1459,8 +1459,8 @@ namespace AnemometerApp
             Unitv22 = val[24];
             Unitv38 = Unitv22;
             buf = BytetostringU(val[23], val[22], val[21], val[20]);
-            swing = int.Parse(val[25].ToString());
-            var decodedArea2 = double.Parse(buf) / Math.Pow(10, swing);
+            decimals = int.Parse(val[25].ToString());
+            var decodedArea2 = double.Parse(buf) / Math.Pow(10, decimals);
             area = decodedArea2;
             buf = BytetostringS(val[31], val[30]);
             Angle = int.Parse(buf);
@@ -1521,8 +1521,8 @@ namespace AnemometerApp
             Unitv22 = val[40];
             Unitv38 = Unitv22;
             buf = BytetostringU(val[39], val[38], val[37], val[36]);
-            swing = int.Parse(val[41].ToString());
-            var decodedArea3 = double.Parse(buf) / Math.Pow(10, swing);
+            decimals = int.Parse(val[41].ToString());
+            var decodedArea3 = double.Parse(buf) / Math.Pow(10, decimals);
             area = decodedArea3;
             buf = BytetostringS(val[47], val[46]);
             Angle = int.Parse(buf);
@@ -1579,8 +1579,8 @@ namespace AnemometerApp
             Unitv22 = val[56];
             Unitv38 = Unitv22;
             buf = BytetostringU(val[55], val[54], val[53], val[52]);
-            swing = int.Parse(val[57].ToString());
-            var decodedArea4 = double.Parse(buf) / Math.Pow(10, swing);
+            decimals = int.Parse(val[57].ToString());
+            var decodedArea4 = double.Parse(buf) / Math.Pow(10, decimals);
             area = decodedArea4;
 
             buf = BytetostringS(val[63], val[62]);
