@@ -48,14 +48,15 @@ namespace AnemometerApp
 
 
         /// <summary>
-        /// Latest unit and mode bytes, each named after its offset in the live packet (Unitv4 from
-        /// [4], Unitv6 from [6], and so on). The grid and chart code read them to label values.
+        /// Latest unit and mode bytes of the live packet: VelUnit from [4], FlowMode from [6] (0
+        /// velocity, else flow), AreaUnit from [22], FlowUnit from [38] and TempUnit from [52]. The
+        /// grid and chart code read them to label values.
         /// </summary>
-        private byte Unitv4;
-        private byte Unitv6;
-        private byte Unitv22;
-        private byte Unitv38;
-        private byte Unitv52;
+        private byte VelUnit;
+        private byte FlowMode;
+        private byte AreaUnit;
+        private byte FlowUnit;
+        private byte TempUnit;
 
         private IMForm ImformationForm;
         private FormAbout Formabout;
@@ -1168,32 +1169,32 @@ namespace AnemometerApp
 
 
                     // The unit byte indexes UnitVel, and fanUnitsConver uses it as its case
-                    // number. A value above 4 makes UnitVel[Unitv4] throw further down.
-                    Unitv4 = val[4];
+                    // number. A value above 4 makes UnitVel[VelUnit] throw further down.
+                    VelUnit = val[4];
                     buf = BytetostringS(val[3], val[2]);
                     int decimals = int.Parse(val[5].ToString());
                     double vel, vol, temp,rh,area;
                     // The decimal count scales the raw value: raw 1250 with 2 decimals is 12.50,
                     // and unit 1 then multiplies it by 3.6 to 45.00.
                     double decodedVel = float.Parse(buf) / (float)Math.Pow(10, decimals);
-                    vel = fanUnitsConver(decodedVel, Unitv4);
+                    vel = fanUnitsConver(decodedVel, VelUnit);
 
-                    Unitv38 = val[38];//0-cmm 1-cmf
+                    FlowUnit = val[38];//0-cmm 1-cmf
                     buf = BytetostringU(val[37], val[36], val[35], val[34]);
                     decimals = int.Parse(val[39].ToString());
                     double decodedFlow = double.Parse(buf) / Math.Pow(10, decimals);
                     // The multiplier byte is not applied here (0 is passed), so the chart and grid
                     // get the unscaled flow. Only the readout below divides by it.
-                    vol = liangUnitsConver(decodedFlow, Unitv38,0);
+                    vol = liangUnitsConver(decodedFlow, FlowUnit,0);
 
-                    Unitv52 = val[52];
+                    TempUnit = val[52];
                     // Signed 16-bit value with one fixed decimal: [51]=0xFF and [50]=0x9C give
                     // -100, which is -10.0.
                     buf = BytetoSignedstring(val[51], val[50]);
                     decimals = 1;
 
                     double decodedTemp = double.Parse(buf) / Math.Pow(10, decimals);
-                    temp = wenUnitsConver(decodedTemp, Unitv52);
+                    temp = wenUnitsConver(decodedTemp, TempUnit);
 
                     buf = BytetostringS(val[54], val[53]);
                     decimals = 1;
@@ -1201,7 +1202,7 @@ namespace AnemometerApp
                     rh = double.Parse(buf) / Math.Pow(10, decimals);
 
 
-                    Unitv22 = val[22];
+                    AreaUnit = val[22];
                     buf = BytetostringU(val[21], val[20], val[19], val[18]);
                     decimals = int.Parse(val[23].ToString());
                     double decodedArea = double.Parse(buf) / Math.Pow(10, decimals);
@@ -1211,11 +1212,11 @@ namespace AnemometerApp
                     buf = BytetostringS(val[56], val[55]);
                     int Angle = int.Parse(buf);
 
-                    // Unitv6 also decides, in UpdateChart, labelUnit_TextChanged and the grid
+                    // FlowMode also decides, in UpdateChart, labelUnit_TextChanged and the grid
                     // click, whether chart1 holds velocity or flow.
-                    Unitv6 = val[6];
+                    FlowMode = val[6];
 
-                    if (Unitv6 == 0)
+                    if (FlowMode == 0)
                     {
                         if (Properties.Settings.Default.DefaultLanguage == "en-US")
                         {
@@ -1235,7 +1236,7 @@ namespace AnemometerApp
                         labelWing.Text = vel.ToString("F2");
                         // Setting labelUnit.Text fires labelUnit_TextChanged, which redraws chart1
                         // from the grid in the new unit.
-                        labelUnit.Text = UnitVel[Unitv4];
+                        labelUnit.Text = UnitVel[VelUnit];
                         if (Properties.Settings.Default.DefaultLanguage == "en-US")
                         {
                             labelAreaTemp.Text = "Temperature";
@@ -1251,16 +1252,16 @@ namespace AnemometerApp
                             labelAreaTemp.Text = "溫度";
                             chart3.Series[0].Name = "溫度";
                         }
-                        labelArea.Text = temp.ToString("F1") + UnitTemp[Unitv52];
+                        labelArea.Text = temp.ToString("F1") + UnitTemp[TempUnit];
                         // labelT.Text drives labelT_TextChanged, which rebuilds chart3 in the new
                         // temperature unit. The label itself stays hidden.
-                        labelT.Text = UnitTemp[Unitv52];
+                        labelT.Text = UnitTemp[TempUnit];
                         labelT.Hide();
                         labelRH.Text = "%RH";
                         labelRH.Hide();
 
 
-                        chart1.ChartAreas[0].AxisY.Title = UnitVel[Unitv4];
+                        chart1.ChartAreas[0].AxisY.Title = UnitVel[VelUnit];
                         labelx100.Text = "";
 
                         label3max.Text = "";
@@ -1291,9 +1292,9 @@ namespace AnemometerApp
                         }
                         // The readout divides by the multiplier: 12345 with one decimal is 1234.5,
                         // and with multiplier 2 it shows 12.3 next to "X100".
-                        labelWing.Text = liangUnitsConver(decodedFlow, Unitv38, val[25]).ToString("F1");
-                        labelUnit.Text = UnitFlow[Unitv38];
-                        labelArea.Text = area.ToString() + UnitArea[Unitv22];
+                        labelWing.Text = liangUnitsConver(decodedFlow, FlowUnit, val[25]).ToString("F1");
+                        labelUnit.Text = UnitFlow[FlowUnit];
+                        labelArea.Text = area.ToString() + UnitArea[AreaUnit];
                         labelAreaUnit.Text = "";
                         switch (val[25])
                         {
@@ -1308,14 +1309,14 @@ namespace AnemometerApp
                                 break;
                         }
                         labelT.Hide();
-                        labelT.Text = UnitTemp[Unitv52];
+                        labelT.Text = UnitTemp[TempUnit];
                         labelRH.Hide();
                         labelRH.Text = "%RH";
-                        chart1.ChartAreas[0].AxisY.Title = UnitFlow[Unitv38];
+                        chart1.ChartAreas[0].AxisY.Title = UnitFlow[FlowUnit];
                     }
 
 
-                    chart3.ChartAreas[0].AxisY.Title = UnitTemp[Unitv52];
+                    chart3.ChartAreas[0].AxisY.Title = UnitTemp[TempUnit];
                     // Live points are labelled with the wall-clock time.
                     string t = DateTime.Now.ToString("HH:mm:ss");
                     UpdateChart(vel, vol, temp, rh, t);
@@ -1340,11 +1341,11 @@ namespace AnemometerApp
             // With RecodeFlag false, UpdateGridView leaves the time and date cells empty, and
             // btMeasure_Click asks before clearing these rows.
             RecodeFlag = false;
-            // Unitv6 = 0 makes UpdateChart plot velocity, never flow, for stored records.
-            // Unitv4 and Unitv52 = 0 label the records' cells in m/s and ℃, the units they come in.
-            Unitv6 = 0;
-            Unitv4 = 0;
-            Unitv52 = 0;
+            // FlowMode = 0 makes UpdateChart plot velocity, never flow, for stored records.
+            // VelUnit and TempUnit = 0 label the records' cells in m/s and ℃, the units they come in.
+            FlowMode = 0;
+            VelUnit = 0;
+            TempUnit = 0;
             string buf;
             int decimals;
             double vel, vol, temp, rh, area;
@@ -1383,8 +1384,8 @@ namespace AnemometerApp
 
                 // In this layout the area unit sits at record offset +6 and its decimal count at
                 // +7. The flow comes out in the unit that goes with the area's: CMM or CFM.
-                Unitv22 = val[8];
-                Unitv38 = Unitv22;
+                AreaUnit = val[8];
+                FlowUnit = AreaUnit;
                 buf = BytetostringU(val[7], val[6], val[5], val[4]);
                 decimals = int.Parse(val[9].ToString());
                 double decodedArea = double.Parse(buf) / Math.Pow(10, decimals);
@@ -1392,7 +1393,7 @@ namespace AnemometerApp
                 buf = BytetostringS(val[15], val[14]);
                 Angle = int.Parse(buf);
 
-                switch (Unitv22)
+                switch (AreaUnit)
                 {
                     case 0:
                         break;
@@ -1408,7 +1409,7 @@ namespace AnemometerApp
                 // flow is then scaled by 35.3147 to CFM.
                 vol = vel * decodedArea * 60;
 
-                switch (Unitv22)
+                switch (AreaUnit)
                 {
                     case 0:
                         break;
@@ -1456,15 +1457,15 @@ namespace AnemometerApp
 
 
 
-            Unitv22 = val[24];
-            Unitv38 = Unitv22;
+            AreaUnit = val[24];
+            FlowUnit = AreaUnit;
             buf = BytetostringU(val[23], val[22], val[21], val[20]);
             decimals = int.Parse(val[25].ToString());
             var decodedArea2 = double.Parse(buf) / Math.Pow(10, decimals);
             area = decodedArea2;
             buf = BytetostringS(val[31], val[30]);
             Angle = int.Parse(buf);
-            switch (Unitv22)
+            switch (AreaUnit)
             {
                 case 0:
                     break;
@@ -1477,7 +1478,7 @@ namespace AnemometerApp
 
             vol = vel * decodedArea2 * 60;
 
-            switch (Unitv22)
+            switch (AreaUnit)
             {
                 case 0:
                     break;
@@ -1518,8 +1519,8 @@ namespace AnemometerApp
 
 
 
-            Unitv22 = val[40];
-            Unitv38 = Unitv22;
+            AreaUnit = val[40];
+            FlowUnit = AreaUnit;
             buf = BytetostringU(val[39], val[38], val[37], val[36]);
             decimals = int.Parse(val[41].ToString());
             var decodedArea3 = double.Parse(buf) / Math.Pow(10, decimals);
@@ -1527,7 +1528,7 @@ namespace AnemometerApp
             buf = BytetostringS(val[47], val[46]);
             Angle = int.Parse(buf);
 
-            switch (Unitv22)
+            switch (AreaUnit)
             {
                 case 0:
                     break;
@@ -1540,7 +1541,7 @@ namespace AnemometerApp
 
             vol = vel * decodedArea3 * 60;
 
-            switch (Unitv22)
+            switch (AreaUnit)
             {
                 case 0:
                     break;
@@ -1576,8 +1577,8 @@ namespace AnemometerApp
 
 
 
-            Unitv22 = val[56];
-            Unitv38 = Unitv22;
+            AreaUnit = val[56];
+            FlowUnit = AreaUnit;
             buf = BytetostringU(val[55], val[54], val[53], val[52]);
             decimals = int.Parse(val[57].ToString());
             var decodedArea4 = double.Parse(buf) / Math.Pow(10, decimals);
@@ -1586,7 +1587,7 @@ namespace AnemometerApp
             buf = BytetostringS(val[63], val[62]);
             Angle = int.Parse(buf);
 
-            switch (Unitv22)
+            switch (AreaUnit)
             {
                 case 0:
                     break;
@@ -1599,7 +1600,7 @@ namespace AnemometerApp
 
             vol = vel * decodedArea4 * 60;
 
-            switch (Unitv22)
+            switch (AreaUnit)
             {
                 case 0:
                     break;
@@ -1710,7 +1711,7 @@ namespace AnemometerApp
                 }
 
                 double VelorFlow;
-                if (Unitv6 == 0)
+                if (FlowMode == 0)
                 {
                     VelorFlow = Vel;
                 }
@@ -1746,7 +1747,7 @@ namespace AnemometerApp
             {
                 chart1.Series[0].Points.Clear();
                 string time;
-                if (Unitv6 == 0)
+                if (FlowMode == 0)
                 {
                     foreach (DataGridViewRow dTr in dataGridView.Rows)
                     {
@@ -1775,7 +1776,7 @@ namespace AnemometerApp
                                 if (!timerSend.Enabled)
                                     ValueCan = fanUnitsConver(ValueCan, Savei);
                                 else
-                                    ValueCan = fanUnitsConver(ValueCan, Unitv4);
+                                    ValueCan = fanUnitsConver(ValueCan, VelUnit);
 
                                 chart1.Series[0].Points.AddXY(time, ValueCan);
                                 break;
@@ -1806,7 +1807,7 @@ namespace AnemometerApp
                                 if (!timerSend.Enabled)
                                     ValueCan = liangUnitsConver(ValueCan, Savei,0);
                                 else
-                                    ValueCan = liangUnitsConver(ValueCan, Unitv38, 0);
+                                    ValueCan = liangUnitsConver(ValueCan, FlowUnit, 0);
                                 chart1.Series[0].Points.AddXY(time, ValueCan);
                                 break;
                             }
@@ -1821,7 +1822,7 @@ namespace AnemometerApp
             }
         }
         /// <summary>
-        /// Rebuilds chart3 from the temperature column, going through ℃ to the unit in Unitv52.
+        /// Rebuilds chart3 from the temperature column, going through ℃ to the unit in TempUnit.
         /// "77.0℉" gives 25.0 ℃, and then 77.0 again for unit 1.
         /// </summary>
         private void labelT_TextChanged(object sender, EventArgs e)
@@ -1847,7 +1848,7 @@ namespace AnemometerApp
                         {
                             t = t.Replace(UnitTemp[i], "");
                             double xx = wenUnitsConverToC(t, i);
-                            xx = wenUnitsConver(xx, Unitv52);
+                            xx = wenUnitsConver(xx, TempUnit);
                             chart3.Series[0].Points.AddXY(time, xx);
                             break;
                         }
@@ -2336,7 +2337,7 @@ namespace AnemometerApp
                     chart1.ChartAreas[0].AxisX.ScaleView.Zoom(0, ZoomWidth);
                     chart3.ChartAreas[0].AxisX.ScaleView.Zoom(0, ZoomWidth);
 
-                    if (Unitv6 == 0)
+                    if (FlowMode == 0)
                     {
                         string t = dataGridView.Rows[e.RowIndex].Cells[0].Value.ToString();
                         for (int i = 0; i < 5; i++)
@@ -2464,19 +2465,19 @@ namespace AnemometerApp
 
             num = Velocity;
 
-            dataGridView.Rows[rowIndex].Cells[0].Value = num.ToString("F2") + UnitVel[Unitv4];
+            dataGridView.Rows[rowIndex].Cells[0].Value = num.ToString("F2") + UnitVel[VelUnit];
 
             num = Flow;
 
-            dataGridView.Rows[rowIndex].Cells[1].Value = num.ToString("F2") + UnitFlow[Unitv38];
+            dataGridView.Rows[rowIndex].Cells[1].Value = num.ToString("F2") + UnitFlow[FlowUnit];
 
             num = T;
 
-            dataGridView.Rows[rowIndex].Cells[2].Value = num.ToString("F1") + UnitTemp[Unitv52];
+            dataGridView.Rows[rowIndex].Cells[2].Value = num.ToString("F1") + UnitTemp[TempUnit];
 
             num = Area;
 
-            dataGridView.Rows[rowIndex].Cells[3].Value = num.ToString() + UnitArea[Unitv22];
+            dataGridView.Rows[rowIndex].Cells[3].Value = num.ToString() + UnitArea[AreaUnit];
             // Only live rows get a time and date; stored records leave both empty.
             if (RecodeFlag)
             {
