@@ -825,9 +825,7 @@ namespace AnemometerApp
         private bool RecodeFlag = true;
         private void usb_OnDataRecieved(object sender, DataRecievedEventArgs args)
         {
-            byte[] valueBuf=new byte[64];
-            valueBuf = args.data;
-            List<byte> listtemp = new List<byte>(valueBuf);
+            List<byte> listtemp = new List<byte>(args.data);
             // List<byte>.Remove(0) removes the first byte whose value is zero, not the element at
             // index 0. When the packet starts with a zero byte, that byte is the one dropped, so
             // the command characters land at listtemp[0] and listtemp[1] and each packet shrinks
@@ -882,7 +880,7 @@ namespace AnemometerApp
         /// </summary>
         private string BytetostringS(byte val1, byte val2)
         {
-            return ((uint.Parse(val1.ToString()) << 8) + uint.Parse(val2.ToString())).ToString();
+            return ((val1 << 8) + val2).ToString();
         }
 
         /// <summary>
@@ -898,7 +896,7 @@ namespace AnemometerApp
         /// </summary>
         private string BytetostringU(byte val1, byte val2, byte val3, byte val4)//Arr to Uint
         {
-            return ((uint.Parse(val1.ToString()) << 24) + (uint.Parse(val2.ToString()) << 16) + (uint.Parse(val3.ToString()) << 8) + uint.Parse(val4.ToString())).ToString();
+            return (((uint)val1 << 24) + ((uint)val2 << 16) + ((uint)val3 << 8) + val4).ToString();
         }
 
         public delegate void MyInvoke();
@@ -1172,7 +1170,7 @@ namespace AnemometerApp
                     // number. A value above 4 makes UnitVel[VelUnit] throw further down.
                     VelUnit = val[4];
                     buf = BytetostringS(val[3], val[2]);
-                    int decimals = int.Parse(val[5].ToString());
+                    int decimals = val[5];
                     double vel, vol, temp,rh,area;
                     // The decimal count scales the raw value: raw 1250 with 2 decimals is 12.50,
                     // and unit 1 then multiplies it by 3.6 to 45.00.
@@ -1181,7 +1179,7 @@ namespace AnemometerApp
 
                     FlowUnit = val[38];//0-cmm 1-cmf
                     buf = BytetostringU(val[37], val[36], val[35], val[34]);
-                    decimals = int.Parse(val[39].ToString());
+                    decimals = val[39];
                     double decodedFlow = double.Parse(buf) / Math.Pow(10, decimals);
                     // The multiplier byte is not applied here (0 is passed), so the chart and grid
                     // get the unscaled flow. Only the readout below divides by it.
@@ -1204,7 +1202,7 @@ namespace AnemometerApp
 
                     AreaUnit = val[22];
                     buf = BytetostringU(val[21], val[20], val[19], val[18]);
-                    decimals = int.Parse(val[23].ToString());
+                    decimals = val[23];
                     double decodedArea = double.Parse(buf) / Math.Pow(10, decimals);
                     // Area is shown as decoded, with no unit conversion.
                     area = decodedArea;
@@ -1387,7 +1385,7 @@ namespace AnemometerApp
                 AreaUnit = val[8];
                 FlowUnit = AreaUnit;
                 buf = BytetostringU(val[7], val[6], val[5], val[4]);
-                decimals = int.Parse(val[9].ToString());
+                decimals = val[9];
                 double decodedArea = double.Parse(buf) / Math.Pow(10, decimals);
                 area = decodedArea;
                 buf = BytetostringS(val[15], val[14]);
@@ -1460,7 +1458,7 @@ namespace AnemometerApp
             AreaUnit = val[24];
             FlowUnit = AreaUnit;
             buf = BytetostringU(val[23], val[22], val[21], val[20]);
-            decimals = int.Parse(val[25].ToString());
+            decimals = val[25];
             var decodedArea2 = double.Parse(buf) / Math.Pow(10, decimals);
             area = decodedArea2;
             buf = BytetostringS(val[31], val[30]);
@@ -1522,7 +1520,7 @@ namespace AnemometerApp
             AreaUnit = val[40];
             FlowUnit = AreaUnit;
             buf = BytetostringU(val[39], val[38], val[37], val[36]);
-            decimals = int.Parse(val[41].ToString());
+            decimals = val[41];
             var decodedArea3 = double.Parse(buf) / Math.Pow(10, decimals);
             area = decodedArea3;
             buf = BytetostringS(val[47], val[46]);
@@ -1580,7 +1578,7 @@ namespace AnemometerApp
             AreaUnit = val[56];
             FlowUnit = AreaUnit;
             buf = BytetostringU(val[55], val[54], val[53], val[52]);
-            decimals = int.Parse(val[57].ToString());
+            decimals = val[57];
             var decodedArea4 = double.Parse(buf) / Math.Pow(10, decimals);
             area = decodedArea4;
 
