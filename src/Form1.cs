@@ -272,14 +272,14 @@ namespace AnemometerApp
            chart3.ChartAreas[0].AxisY.Title = "℃";
 
 
-           string configPath = System.Environment.CurrentDirectory.ToString() + "\\Config.ini";
+           string configPath = System.Environment.CurrentDirectory + "\\Config.ini";
            if (File.Exists(configPath))
            {
                using (StreamReader sr = new StreamReader(configPath))
                {
-                       bCompanyName = Convert.ToString(sr.ReadLine());
-                       bAuthor = Convert.ToString(sr.ReadLine());
-                       bFileComments = Convert.ToString(sr.ReadLine());
+                       bCompanyName = sr.ReadLine();
+                       bAuthor = sr.ReadLine();
+                       bFileComments = sr.ReadLine();
                }
            }
            else
@@ -2496,7 +2496,7 @@ namespace AnemometerApp
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
 
-            if (tabControl1.TabPages[0].Text.ToString() == SaveFiles+"*" && dataGridView.Rows.Count>0)
+            if (tabControl1.TabPages[0].Text == SaveFiles+"*" && dataGridView.Rows.Count>0)
             {
                 string r = "";
                 string t = "";
@@ -2805,7 +2805,7 @@ namespace AnemometerApp
                 {
                     SaveFilePath = ofd.FileName;
                     labelMark.Enabled = true;
-                    SaveFiles = Path.GetFileName(ofd.FileName).ToString();
+                    SaveFiles = Path.GetFileName(ofd.FileName);
                     tabControl1.TabPages[0].Text = SaveFiles;
                     // SaveFiles stays null while rows are added, so dataGridView_RowsAdded does
                     // not mark the file as changed. It is set again at the end.
@@ -2831,7 +2831,6 @@ namespace AnemometerApp
                         System.Windows.Forms.MessageBox.Show("Files that is error format or have been modified.");
                         progressBar1.Value = 0;
                         labelMark.Text = "";
-                        ofd = null;
                         this.UseWaitCursor = false;
                         return;
                     }
@@ -2879,10 +2878,9 @@ namespace AnemometerApp
                     chart3.ChartAreas[0].AxisX.ScaleView.Position = 1;
                     labelMark.Text = "";
                     progressBar1.Value = 0;
-                    SaveFiles = Path.GetFileName(ofd.FileName).ToString();
+                    SaveFiles = Path.GetFileName(ofd.FileName);
                     System.Windows.Forms.MessageBox.Show(ofd.FileName + " Import Successfully" );
               
-                    ofd = null;
 
                
              
@@ -2891,7 +2889,6 @@ namespace AnemometerApp
                 {
                     progressBar1.Value = 0;
                     labelMark.Text = "";
-                    ofd = null;
                     this.UseWaitCursor = false; 
                     System.Windows.Forms.MessageBox.Show(e1.Message);
                 }
@@ -2916,11 +2913,10 @@ namespace AnemometerApp
                 {
 
                     ec.Export(dt, bCompanyName, ofd.FileName);
-                    SaveFiles = Path.GetFileName(ofd.FileName).ToString();
+                    SaveFiles = Path.GetFileName(ofd.FileName);
                     tabControl1.TabPages[0].Text = SaveFiles;
                     SaveFilePath = ofd.FileName;
                     System.Windows.Forms.MessageBox.Show("Export Successfully " + ofd.FileName );
-                    ofd = null;
                 }
                 catch (Exception e1)
                 {
@@ -3100,10 +3096,9 @@ namespace AnemometerApp
                     {
                         ec.Export(dt, bCompanyName, ofd.FileName);
 
-                        SaveFiles = Path.GetFileName(ofd.FileName).ToString();
+                        SaveFiles = Path.GetFileName(ofd.FileName);
                         tabControl1.TabPages[0].Text = SaveFiles;
                         SaveFilePath = ofd.FileName;
-                        ofd = null;
                     }
                     catch (Exception e1)
                     {
@@ -3116,7 +3111,6 @@ namespace AnemometerApp
                     SaveFiles = null;
                     tabControl1.TabPages[0].Text = "*.*";
                     SaveFilePath = null;
-                    ofd = null;
                 }
             }
 

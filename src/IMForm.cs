@@ -27,7 +27,7 @@ namespace AnemometerApp
         /// </summary>
         private void buttonConfirm_Click(object sender, EventArgs e)
         {
-            string configPath = System.Environment.CurrentDirectory.ToString() + "\\Config.ini";
+            string configPath = System.Environment.CurrentDirectory + "\\Config.ini";
             using (StreamWriter sw = new StreamWriter(configPath))
             {
                 sw.WriteLine(textCompany.Text);
