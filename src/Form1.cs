@@ -2458,24 +2458,10 @@ namespace AnemometerApp
             int rowIndex = dataGridView.Rows.Add();
             this.RowsIndex++;
             dataGridView.Rows[rowIndex].HeaderCell.Value = (rowIndex + 1).ToString();
-            double num;
-
-
-            num = Velocity;
-
-            dataGridView.Rows[rowIndex].Cells[0].Value = num.ToString("F2") + UnitVel[VelUnit];
-
-            num = Flow;
-
-            dataGridView.Rows[rowIndex].Cells[1].Value = num.ToString("F2") + UnitFlow[FlowUnit];
-
-            num = T;
-
-            dataGridView.Rows[rowIndex].Cells[2].Value = num.ToString("F1") + UnitTemp[TempUnit];
-
-            num = Area;
-
-            dataGridView.Rows[rowIndex].Cells[3].Value = num.ToString() + UnitArea[AreaUnit];
+            dataGridView.Rows[rowIndex].Cells[0].Value = Velocity.ToString("F2") + UnitVel[VelUnit];
+            dataGridView.Rows[rowIndex].Cells[1].Value = Flow.ToString("F2") + UnitFlow[FlowUnit];
+            dataGridView.Rows[rowIndex].Cells[2].Value = T.ToString("F1") + UnitTemp[TempUnit];
+            dataGridView.Rows[rowIndex].Cells[3].Value = Area.ToString() + UnitArea[AreaUnit];
             // Only live rows get a time and date; stored records leave both empty.
             if (RecodeFlag)
             {
