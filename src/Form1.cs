@@ -3725,7 +3725,6 @@ namespace AnemometerApp
                 int height = this.Size.Height;
                 //设置图片高宽
                 Bitmap bitmap = new Bitmap(width, height);
-                Assembly myAssembly = Assembly.GetExecutingAssembly();
 
 
                 this.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, width, height));
@@ -3733,7 +3732,7 @@ namespace AnemometerApp
                 bitmap.RotateFlip(RotateFlipType.Rotate90FlipNone);
                 bitmap = ZoomImage(bitmap, (int)(2.283 * height), (int)(0.892 * width));
 
-                graphic.DrawImage(bitmap, new Rectangle(0, 0, (int)(0.851 * width), (int)(2 * height)));
+                graphic.DrawImage(bitmap, new Rectangle(0, 0, (int)(0.851 * width), 2 * height));
                 bitmap.Dispose();
                 // This handler prints a single page, so the message appears once per print.
                 System.Windows.Forms.MessageBox.Show("Print Successfully.");
@@ -3754,7 +3753,6 @@ namespace AnemometerApp
 
                 //设置图片高宽
                 Bitmap bitmap = new Bitmap(width, height);
-                System.Reflection.Assembly myAssembly = System.Reflection.Assembly.GetExecutingAssembly();
 
 
                 this.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, width, height));
@@ -3782,18 +3780,17 @@ namespace AnemometerApp
         {
             try
             {
-                System.Drawing.Image sourImage = bitmap;
                 int width = 0, height = 0;
 
-                int oldwidth = sourImage.Width;
-                int oldheight = sourImage.Height;
+                int oldwidth = bitmap.Width;
+                int oldheight = bitmap.Height;
 
 
                 if (oldheight > destHeight || oldwidth > destWidth)
                 {
 
                     height = destHeight;
-                    width = (int)(oldwidth * destHeight / oldheight);
+                    width = oldwidth * destHeight / oldheight;
                 }
                 else
                 {
@@ -3802,7 +3799,7 @@ namespace AnemometerApp
                 }
 
                 //新建一个bmp图片 
-                System.Drawing.Image newImage = new Bitmap(destWidth, destHeight);
+                Bitmap newImage = new Bitmap(destWidth, destHeight);
                 //新建一个画板 
                 Graphics newG = Graphics.FromImage(newImage);
 
@@ -3812,19 +3809,12 @@ namespace AnemometerApp
                 newG.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                 newG.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
                 //画图 
-                newG.DrawImage(sourImage, new Rectangle(10, 10, width, height), 0, 0, sourImage.Width, sourImage.Height, GraphicsUnit.Pixel);
+                newG.DrawImage(bitmap, new Rectangle(10, 10, width, height), 0, 0, bitmap.Width, bitmap.Height, GraphicsUnit.Pixel);
                 newG.Dispose();
 
-                System.Drawing.Imaging.EncoderParameters myEncoderParameters = new System.Drawing.Imaging.EncoderParameters();
+                bitmap.Dispose();
 
-                long[] quality = new long[1];
-                quality[0] = 100;
-                System.Drawing.Imaging.EncoderParameter encoderParam = new System.Drawing.Imaging.EncoderParameter(System.Drawing.Imaging.Encoder.Quality, quality);
-                myEncoderParameters.Param[0] = encoderParam;
-
-                sourImage.Dispose();
-
-                return (Bitmap)newImage;
+                return newImage;
             }
             catch
             {
