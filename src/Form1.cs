@@ -1762,7 +1762,7 @@ namespace AnemometerApp
                         else
                             time = dTr.Cells[4].Value.ToString();
                         string t = dTr.Cells[0].Value.ToString();
-                        for (int i = 0; i < 5; i++)
+                        for (int i = 0; i < UnitVel.Length; i++)
                         {
                             // The first unit whose text occurs in the cell wins, so no unit string
                             // may contain another.
@@ -1795,7 +1795,7 @@ namespace AnemometerApp
                         else
                             time = dTr.Cells[4].Value.ToString();
                         string t = dTr.Cells[1].Value.ToString();
-                        for (int i = 0; i < 2; i++)
+                        for (int i = 0; i < UnitFlow.Length; i++)
                         {
                             if (t.Contains(UnitFlow[i]))
                             {
@@ -1840,7 +1840,7 @@ namespace AnemometerApp
                     else
                         time = dTr.Cells[4].Value.ToString();
                     string t = dTr.Cells[2].Value.ToString();
-                    for (int i = 0; i < 2; i++)
+                    for (int i = 0; i < UnitTemp.Length; i++)
                     {
                         if (t.Contains(UnitTemp[i]))
                         {
@@ -2338,7 +2338,7 @@ namespace AnemometerApp
                     if (FlowMode == 0)
                     {
                         string t = dataGridView.Rows[e.RowIndex].Cells[0].Value.ToString();
-                        for (int i = 0; i < 5; i++)
+                        for (int i = 0; i < UnitVel.Length; i++)
                         {
                             if (t.Contains(UnitVel[i]))
                             {
@@ -2353,7 +2353,7 @@ namespace AnemometerApp
                     else
                     {
                         string t = dataGridView.Rows[e.RowIndex].Cells[1].Value.ToString();
-                        for (int i = 0; i < 2; i++)
+                        for (int i = 0; i < UnitFlow.Length; i++)
                         {
                             if (t.Contains(UnitFlow[i]))
                             {
@@ -2929,7 +2929,7 @@ namespace AnemometerApp
                 }
                 string time = dTr.Cells[4].Value.ToString();
                 string t = dTr.Cells[0].Value.ToString();
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < UnitVel.Length; i++)
                 {
                     if (t.Contains(UnitVel[i]))
                     {
@@ -2943,7 +2943,7 @@ namespace AnemometerApp
                     }
                 }
                 t = dTr.Cells[2].Value.ToString();
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < UnitTemp.Length; i++)
                 {
                     if (t.Contains(UnitTemp[i]))
                     {
