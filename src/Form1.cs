@@ -2776,7 +2776,7 @@ namespace AnemometerApp
         private void ImportFunc()
         {
             ExcelClass ec = new ExcelClass();
-            DataTable dt = new DataTable();
+            DataTable dt;
             OpenFileDialog ofd = new OpenFileDialog();
 
 
