@@ -7,7 +7,6 @@ using System.Security.Permissions;
 using System.Data;
 using System.IO;
 using UsbLibrary;
-using System.Reflection;
 using System.ComponentModel;
 using System.Globalization;
 using System.Threading;
